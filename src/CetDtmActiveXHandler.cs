@@ -48,8 +48,7 @@ namespace SE.Cet.InterfacesHandler
             {
                 // Every failure is logged and reported as UNEXPECTEDERROR rather than thrown back
                 // to the caller.
-                var exception = new FxmException("Xml parse error", exp);
-                FxmExceptionHandler.LogException(exception);
+                FxmExceptionHandler.LogException(new FxmException("Xml parse error", exp));
                 return (int)CetResult.UNEXPECTEDERROR;
             }
             return (int)CetResult.OK;
